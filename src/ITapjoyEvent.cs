@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Callbacks for a TapjoyEvent; each one receives the event it concerns.
+/// </summary>
+public interface ITapjoyEvent
+{
+	void SendEventSucceeded(TapjoyEvent tapjoyEvent, bool contentIsAvailable);
+	void SendEventFailed(TapjoyEvent tapjoyEvent, string error);
+	void ContentIsReady(TapjoyEvent tapjoyEvent, int status);
+	void ContentDidAppear(TapjoyEvent tapjoyEvent);
+	void ContentDidDisappear(TapjoyEvent tapjoyEvent);
+	void DidRequestAction(TapjoyEvent tapjoyEvent, TapjoyEventRequest tapjoyEventRequest);
+}

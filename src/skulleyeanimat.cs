@@ -1,0 +1,32 @@
+using UnityEngine;
+using System.Collections;
+
+public class skulleyeanimat : MonoBehaviour
+{
+    public float waittime;
+    public GameObject eye;
+    bool flag;
+    // Use this for initialization
+    void Start()
+    {
+        StartCoroutine(eyeAnimation());
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    IEnumerator eyeAnimation()
+    {
+        while (true)
+        {
+
+            // The first pass shows the eye; after that it toggles every waittime seconds.
+            eye.SetActive(!flag);
+            flag = !flag;
+            yield return new WaitForSeconds(waittime);
+        }
+    }
+}

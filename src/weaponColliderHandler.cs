@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class weaponColliderHandler : MonoBehaviour {
+    public GameObject[] weapons;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+    /// <summary>
+    /// Every entry in weapons must have a Collider; all colliders are switched together.
+    /// </summary>
+    void enable_weapon_collider()
+    {
+        foreach(GameObject weapon in weapons)
+        {
+            weapon.GetComponent<Collider>().enabled = true;
+        }
+    }
+    void disable_weapon_collider()
+    {
+        foreach (GameObject weapon in weapons)
+        {
+            weapon.GetComponent<Collider>().enabled = false;
+           
+        }
+    }
+    
+}
