@@ -2,7 +2,6 @@ using UnityEngine;
 using GoogleMobileAds;
 using GoogleMobileAds.Api;
 using System;
-using Chartboost;
 public class AdManager
 {
     public const string AD_COUNT_PREFERENCE = "AD_COUNT_PREFERENCE";

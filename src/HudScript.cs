@@ -56,7 +56,7 @@ public class HudScript : MonoBehaviour
     public GameObject GunBuuton;
     public string zoneId;
     public MultiplayerCameraAffect mca;
-    GameObject fireButtons;
+    public GameObject fireButtons;
     //Time to complete
     public int timeToComplete = 60; //in seconds
     /// <summary>
@@ -160,8 +160,6 @@ public class HudScript : MonoBehaviour
         {
             controller.health += (int)val;
          }
-        // If health and TotalHealth are both ints, this is integer division and gives 0 for any
-        // value below the maximum, so the bar reads as empty until health reaches full.
         updateHealthBar(controller.health / controller.TotalHealth);
 
     }
@@ -288,7 +286,7 @@ public class HudScript : MonoBehaviour
     }
     private System.Collections.IEnumerator onMenuPressedRoutine()
     {
-        if (MoPubManager.INTERSTITIAL_AD_STATE == MoPubManager.INTERSTITIAL_STATES.READY)
+        if (MoPubManager.INTERSTITIAL_AD_STATE == MoPubManager.INTERSTITIAL_STATES.LOADED)
         {
             showAd();
             yield return new WaitForSeconds(1f);
@@ -333,7 +331,7 @@ public class HudScript : MonoBehaviour
     private System.Collections.IEnumerator onNextPressedRoutine()
     {
         yield return new WaitForEndOfFrame();
-        if (MoPubManager.INTERSTITIAL_AD_STATE == MoPubManager.INTERSTITIAL_STATES.READY)
+        if (MoPubManager.INTERSTITIAL_AD_STATE == MoPubManager.INTERSTITIAL_STATES.LOADED)
         {
             showAd();
             yield return new WaitForSeconds(1f);
@@ -349,17 +347,12 @@ public class HudScript : MonoBehaviour
         Constants.OnNextPressed= true;
         Constants.Selected_Level++;
         SingeltonBase<GAManager>.Instance.LogDesignEvent("MissionComplete:Continue");
-        // Energy is spent once here. A second unit is spent only when the new level is below 14
-        // and enough energy remains, and only then is the loading scene entered. Otherwise the
-        // coroutine ends without loading a scene.
-        if (EnergyManager.HasEnoughEnergyToPlay())
+        // One energy unit is spent and the loading scene entered when the new level is below 14
+        // and enough energy remains; otherwise the menu is loaded.
+        if (EnergyManager.HasEnoughEnergyToPlay() && Constants.Selected_Level < 14)
         {
             EnergyManager.UseEnergy();
-            if (EnergyManager.HasEnoughEnergyToPlay() && Constants.Selected_Level < 14)
-            {
-                EnergyManager.UseEnergy();
-                Application.LoadLevel("LoadingScene");
-            }
+            Application.LoadLevel("LoadingScene");
         }
         else
         {
@@ -451,7 +444,7 @@ public class HudScript : MonoBehaviour
     /// </summary>
     private System.Collections.IEnumerator onRetryPressedRoutine()
     {
-        if (MoPubManager.INTERSTITIAL_AD_STATE == MoPubManager.INTERSTITIAL_STATES.READY)
+        if (MoPubManager.INTERSTITIAL_AD_STATE == MoPubManager.INTERSTITIAL_STATES.LOADED)
         {
             showAd();
             yield return new WaitForSeconds(1f);
@@ -646,8 +639,6 @@ public class HudScript : MonoBehaviour
         Methods.pauseGame();
         hudItems.SetActive(false);
         pausePanel.SetActive(true);
-        // fireButtons is never assigned in this class, so this line depends on it being set
-        // somewhere else.
         fireButtons.SetActive(false);
     }
 
@@ -674,6 +665,11 @@ public class HudScript : MonoBehaviour
 
     }
 	public void ResumeBgMusic(){
+		BGMusic.Play();
+	}
+	private void loadAd()
+	{
+		AdManager.LoadMopub();
 	}
     #region ratePanelCallbacks
     private void RateUsYES()
@@ -704,7 +700,7 @@ public class HudScript : MonoBehaviour
     /// </summary>
     private void OnRevivePressed()
     {
-        if (MoPubManager.INTERSTITIAL_AD_STATE == MoPubManager.INTERSTITIAL_STATES.READY)
+        if (MoPubManager.INTERSTITIAL_AD_STATE == MoPubManager.INTERSTITIAL_STATES.LOADED)
         {
             showAd();
             player.GetComponent<Animator>().SetTrigger("Revive");

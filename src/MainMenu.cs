@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 using UnityEngine;
-using Facebook.MiniJSON;
 public class MainMenu : MonoBehaviour
 {
     public GameObject ModeObj;

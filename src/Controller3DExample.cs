@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Controller3DExample : MonoBehaviour
+{
+    public bool isDead;
+}

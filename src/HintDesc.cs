@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class HintDesc : MonoBehaviour
+{
+    public bool IsAcTive, ShoutIconHint;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class HintsSerialActivation : MonoBehaviour
+{
+    public GameObject[] Hints;
+    public int currentHintnumber;
+}
