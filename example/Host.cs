@@ -48,7 +48,7 @@ public static class Host
         switch (w[0])
         {
             case "load":
-                Application.LoadLevel(w[1]);
+                Application.LoadLevel(line.Trim().Substring(4).Trim());
                 Engine.Step();
                 Engine.Step();
                 break;

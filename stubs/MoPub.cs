@@ -18,7 +18,7 @@ public static class MoPub
 
 public class MoPubManager : MonoBehaviour
 {
-    public enum INTERSTITIAL_STATES { SHOWN, LOADING, LOADED, READY }
+    public enum INTERSTITIAL_STATES { SHOWN, LOADING, LOADED }
     public static INTERSTITIAL_STATES INTERSTITIAL_AD_STATE = INTERSTITIAL_STATES.SHOWN;
 
     static MoPubManager instance;
