@@ -175,9 +175,7 @@ namespace UnityEngine
         }
         public void StopCoroutine(string methodName) { foreach (var c in Engine.coroutines.Where(c => c.owner == this && c.methodName == methodName)) c.done = true; }
         public void StopCoroutine(Coroutine routine) { routine.done = true; }
-        public void StopAllCoroutines() { foreach (var c in Engine.coroutines.Where(c => c.owner == this)) c.done = true; }
         public void Invoke(string methodName, float time) { Engine.invokes.Add(new Engine.Pending { owner = this, method = methodName, at = Time.time + time }); }
-        public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.owner == this); }
     }
 
     public class YieldInstruction { }
@@ -228,7 +226,6 @@ namespace UnityEngine
         public static void LoadScene(string name)
         {
             foreach (var o in objects.Where(o => o.transform.parent == null && !o.keep).ToArray()) DestroyNow(o);
-            Application.loadedLevelName = name;
             if (SceneBuilder != null) SceneBuilder(name);
         }
 
@@ -445,8 +442,6 @@ namespace UnityEngine
             if (value != null) value.children.Add(this);
             Engine.Sync(gameObject);
         }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
         public Transform FindChild(string n) { return children.FirstOrDefault(c => c.name == n); }
         public Transform Find(string n) { return FindChild(n); }
 
@@ -502,7 +497,6 @@ namespace UnityEngine
         public override bool Equals(object o) { return o is Vector3 && this == (Vector3)o; }
         public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2; }
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-        public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
         public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
         public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
@@ -612,14 +606,6 @@ namespace UnityEngine
         public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public static Color black { get { return new Color(0, 0, 0); } }
         public static Color white { get { return new Color(1, 1, 1); } }
-        public static Color red { get { return new Color(1, 0, 0); } }
-        public static Color green { get { return new Color(0, 1, 0); } }
-        public static Color clear { get { return new Color(0, 0, 0, 0); } }
-        public static Color Lerp(Color x, Color y, float t)
-        {
-            t = Mathf.Clamp01(t);
-            return new Color(x.r + (y.r - x.r) * t, x.g + (y.g - x.g) * t, x.b + (y.b - x.b) * t, x.a + (y.a - x.a) * t);
-        }
         public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "RGBA({0:0.00}, {1:0.00}, {2:0.00}, {3:0.00})", r, g, b, a); }
     }
 
@@ -634,11 +620,7 @@ namespace UnityEngine
     {
         public const float PI = (float)Math.PI, Deg2Rad = PI / 180, Rad2Deg = 180 / PI;
         public static float Abs(float f) { return Math.Abs(f); }
-        public static float Min(float a, float b) { return Math.Min(a, b); }
         public static float Max(float a, float b) { return Math.Max(a, b); }
-        public static float Sin(float f) { return (float)Math.Sin(f); }
-        public static float Cos(float f) { return (float)Math.Cos(f); }
-        public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
         public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
         public static float Clamp01(float v) { return Clamp(v, 0, 1); }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
@@ -649,7 +631,6 @@ namespace UnityEngine
             return d > 180 ? d - 360 : d;
         }
         public static float LerpAngle(float a, float b, float t) { return a + DeltaAngle(a, b) * Clamp01(t); }
-        public static bool Approximately(float a, float b) { return Math.Abs(a - b) < 1e-6f * Math.Max(1, Math.Max(Math.Abs(a), Math.Abs(b))); }
     }
 
     public static class Random
@@ -688,8 +669,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { Set(key, value); }
         public static void SetFloat(string key, float value) { Set(key, value); }
         public static void SetString(string key, string value) { Set(key, value); }
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
-        public static void DeleteKey(string key) { values.Remove(key); Save(); }
         public static void DeleteAll() { values.Clear(); Save(); }
         public static void Save()
         {
@@ -701,7 +680,6 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static string loadedLevelName { get; internal set; }
         public static void LoadLevel(string name) { Console.WriteLine("[Scene] load " + name); Engine.pendingScene = name; }
         public static void Quit() { Console.WriteLine("[Application] quit"); }
         public static void OpenURL(string url) { Console.WriteLine("[Application] open URL " + url); }
@@ -710,7 +688,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Console.WriteLine(message); }
-        public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
         public static void LogError(object message) { Console.WriteLine("Error: " + message); Engine.Errors.Add(message.ToString()); }
     }
 
@@ -763,9 +740,7 @@ namespace UnityEngine
         public void SetFloat(string n, float v) { Parameters[n] = v; }
         public float GetFloat(string n) { return Get<float>(n); }
         public void SetInteger(string n, int v) { Parameters[n] = v; }
-        public int GetInteger(string n) { return Get<int>(n); }
         public void SetTrigger(string n) { Parameters[n] = true; }
-        public void ResetTrigger(string n) { Parameters.Remove(n); }
     }
 
     public class AudioClip : Object
@@ -810,7 +785,6 @@ namespace UnityEngine
             get { return hasPath ? target : transform.position; }
             set { target = value; hasPath = true; }
         }
-        public bool SetDestination(Vector3 value) { destination = value; return true; }
         public bool CalculatePath(Vector3 targetPosition, NavMeshPath path)
         {
             path.corners = new[] { transform.position, targetPosition };
