@@ -25,6 +25,9 @@ public class AttackAnimationEventReciever : MonoBehaviour {
 		if(LegWeapon!=null){
 			LegWeapon.SetIsPlayer(isPlayer);
 		}
+		if(sword2!=null){
+			sword2.SetIsPlayer(isPlayer);
+		}
 	}
 
 	void OnKickAttackStart(){

@@ -36,9 +36,9 @@ public class ScriptsTests : Play
     public void Combat ()
     {
         Mission(2);
-        Do("tap HUDCamera onMissionContinuePressed", "tap Indian_fighter OnWeaponAttackStart", "hit Indian_fighterSword Prisoner");
+        Do("tap HUDCamera onMissionContinuePressed", "tap Indian_fighter OnWeaponAttackStart", "hit Indian_fighterSword Prisoner", "hit Sword2 Prisoner");
         Assert.False(Constants.AttackEnabled);
-        Assert.Equal(90, Hp("Prisoner"));
+        Assert.Equal(80, Hp("Prisoner"));
         Assert.Contains(Engine.Objects, o => o.name.StartsWith("bloodSplat("));
         Assert.True(Get<AudioSource>("BgMusic2").isPlaying);
         Do("wait 1");
