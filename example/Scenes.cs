@@ -300,7 +300,7 @@ public static class Scenes
         Fill(follow, "target");
         Add<follow_new>(Make("FollowCamera")).target = player.transform;
         Add<temp_follow>(Make("tempFollow", Make("tempFollowParent")));
-        Add<pointToCamera>(Make("pointToCamera", At(Make("pointParent"), 0, 0, 0))).transform.parent.Rotate(0, 45, 0);
+        Add<pointToCamera>(Make("pointToCamera", Make("pointParent"))).transform.parent.Rotate(0, 45, 0);
         Add<maintainLocalScale>(Make("maintainLocalScale"));
         var move = Add<moveTo>(Make("moveTo"));
         Add<NavMeshAgent>(move.gameObject);

@@ -112,7 +112,6 @@ namespace UnityEngine
         {
             return Engine.objects.Where(o => o.tag == tag && o.activeInHierarchy).ToArray();
         }
-        public static GameObject Find(string name) { return Engine.objects.FirstOrDefault(o => o.name == name && !o.destroyed); }
 
         internal GameObject Copy(Transform parent)
         {
@@ -443,7 +442,6 @@ namespace UnityEngine
             Engine.Sync(gameObject);
         }
         public Transform FindChild(string n) { return children.FirstOrDefault(c => c.name == n); }
-        public Transform Find(string n) { return FindChild(n); }
 
         Vector3 lossyScale { get { return parent == null ? localScale : Vector3.Scale(parent.lossyScale, localScale); } }
         public Vector3 position
@@ -637,7 +635,6 @@ namespace UnityEngine
     {
         static readonly System.Random random = new System.Random();
         public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
-        public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
     }
 
     /// <summary>Saved preferences, kept in memory; with a file named, read from it at start and written on change.</summary>
