@@ -83,7 +83,7 @@ public static class Scenes
         root = new GameObject("Menu");
         root.SetActive(false);
         var menu = Add<MainMenu>(Make("MainMenu"));
-        menu.characters = new[] { Make("Character0"), Make("Character1"), Make("Character2") };
+        menu.characters = new[] { Make("Character0"), Make("Character1"), Make("Character2", null, null, false) };
         menu.ModeObj = Make("ModeObj", null, null, false);
         menu.levels = Add<LevelButtonsInitializer>(Make("levels"));
         menu.levels.mainMenu = menu;
@@ -184,6 +184,8 @@ public static class Scenes
         hud.spawnManager = spawn;
         hud.levelFailComplete = Make("levelFailComplete", null, null, false);
         hud.pausePanel = Make("pausePanel", null, null, false);
+        hud.SuperMove = Make("SuperMoveButton", null, null, false);
+        Make("HandAnim", null, null, false);
         foreach (string panel in new[] { "RateUs", "LevelUp", "EquipPanel" })
             typeof(HudScript).GetField(panel).SetValue(hud, Panel(panel));
         Fill(hud, "player", "cameraEffect", "cameraEffect2");
@@ -209,11 +211,12 @@ public static class Scenes
         hints.Hints = new[] { At(Make("Hint0"), 10, 0, 0), At(Make("Hint1"), 20, 0, 0) };
         Add<HintDesc>(hints.Hints[0]).IsAcTive = true;
         Add<HintDesc>(hints.Hints[1]);
-        var arrow = Add<NewGuidingArrow>(Make("GuidingArrow"));
+        var arrow = Add<NewGuidingArrow>(Make("GuidingArrow", player));
         arrow.agent = player.GetComponent<NavMeshAgent>();
         arrow.HintsPos = hints;
         arrow.arrowSprite = Add<MeshRenderer>(arrow.gameObject);
         arrow.player = setup;
+        arrow.ArrowColor = Color.black;
 
         var tutorial = Add<tutorialScripts>(Make("tutorial"));
         tutorial.Hud = hud;

@@ -46,6 +46,7 @@ public class HudTests : Play
     {
         Mission(2);
         Do("wait 1", Go);
+        Assert.False(Shown("SuperMoveButton") || Shown("HandAnim"));
         var hc = Get<HealthController>("Indian_fighter");
         hc.health = 70;
         Do("touch CashBonus Indian_fighter", "touch HealthBonus Indian_fighter", "touch TimeBonus Indian_fighter", "wait 1");

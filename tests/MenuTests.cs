@@ -135,6 +135,7 @@ public class MenuTests : Play
     {
         PreferenceManager.setFirstLaunch();
         Start();
+        Assert.Equal(new[] { false, true, false }, new[] { 0, 1, 2 }.Select(i => Shown("Character" + i)));
         Do("tap MainMenu onNextRightPressed");
         Assert.Equal(new[] { false, false, true }, new[] { 0, 1, 2 }.Select(i => Shown("Character" + i)));
         Do("tap MainMenu onNextRightPressed");

@@ -88,10 +88,14 @@ public class ScriptsTests : Play
         Obj("Indian_fighter").transform.position = new Vector3(5, 0, 0);
         Do("wait 0.1");
         Assert.Equal(1.275f, Get<MeshRenderer>("GuidingArrow").material.color.r, 2);
+        Assert.Equal(1, Get<MeshRenderer>("GuidingArrow").material.color.a);
+        Obj("Indian_fighter").transform.position = new Vector3(22.4f, 0, 0);
+        Do("wait 0.1");
+        Assert.Equal(270, Obj("GuidingArrow").transform.eulerAngles.y, 1);
         Get<HintDesc>("Hint0").IsAcTive = false;
         Do("wait 0.1");
         Assert.True(Shown("Checkpoint"));
-        Assert.Equal(0, Obj("GuidingArrow").transform.eulerAngles.y, 1);
+        Assert.Equal(323.3f, Obj("GuidingArrow").transform.eulerAngles.y, 1);
         Do("tap GuidingArrow disablePlayer");
         Assert.False(Shown("Indian_fighter"));
         Constants.Selected_Level = 21;
