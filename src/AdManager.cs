@@ -63,6 +63,8 @@ public class AdManager
 #if UNITY_EDITOR
         return;
 #endif
+        if (interstitial != null)
+            interstitial.Destroy();
         interstitial = new InterstitialAd(AdMob_AllInterstitial);
 
         // Create an empty ad request.
@@ -77,7 +79,7 @@ public class AdManager
         if (PreferenceManager.AdsRemoved)
             return;
 
-        if (interstitial.IsLoaded())
+        if (interstitial != null && interstitial.IsLoaded())
         {
             interstitial.AdClosed += (sender, args) =>
             {

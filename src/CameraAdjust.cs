@@ -22,7 +22,7 @@ public class CameraAdjust : MonoBehaviour
         // Turns only while something is inside the trigger and both transforms are assigned.
         if (isEnter && from && to)
         {
-            from.transform.rotation = Quaternion.Lerp(from.rotation, Quaternion.Euler(from.rotation.x, to.rotation.y - 90, from.rotation.z), Time.deltaTime * 2.5f);
+            from.transform.rotation = Quaternion.Lerp(from.rotation, Quaternion.Euler(from.eulerAngles.x, to.eulerAngles.y - 90, from.eulerAngles.z), Time.deltaTime * 2.5f);
         }
     }
 

@@ -165,13 +165,13 @@ public class HudScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Adds seconds to the countdown and speeds up the bar rate to match the new total. For
-    /// example, 30 seconds left plus 10 gives a rate of 1/40 per second.
+    /// Adds seconds to the countdown and sets the bar rate so that what is left of the bar lasts
+    /// the new total. For example, half the bar and 30 seconds left plus 10 gives 0.5/40 per second.
     /// </summary>
     public void onTimePicked(int val)
     {
         TimeToComplete_Timer += val;
-        rate = 1 / (TimeToComplete_Timer*1f);
+        rate = i_timerBar / (TimeToComplete_Timer*1f);
     }
 
     /// <summary>
@@ -383,6 +383,9 @@ public class HudScript : MonoBehaviour
     /// </summary>
     public void gameOver()
     {
+        // The countdown stops with the loss, so it cannot end the mission again; a revive restarts it.
+        if (timerRoutine != null)
+            StopCoroutine(timerRoutine);
         Methods.resumeGame();
         playerLoose.Play();
 		Invoke ("ResumeBgMusic", 5);

@@ -47,7 +47,6 @@ public class NewGuidingArrow : MonoBehaviour
             if (HintsCompleted)
             {
 
-                targetObj.SetActive(true);
                 if (Constants.GuardKeyLevel == false || (Constants.GuardKeyLevel == true && Constants.KeyEquipped == true))
                 {
                     targetObj.SetActive(true);
@@ -60,7 +59,8 @@ public class NewGuidingArrow : MonoBehaviour
                     agent.CalculatePath(targetObj.transform.position, path);
                     // corners[0] is the agent's own position, so corners[1] is the next turn along
                     // the walkable path.
-                    this.transform.LookAt(path.corners[1]);
+                    if (path.corners.Length > 1)
+                        this.transform.LookAt(path.corners[1]);
 
                     // Keep only the yaw so the arrow stays level.
                     this.transform.eulerAngles = new Vector3(0, this.transform.eulerAngles.y, 0);
@@ -92,7 +92,8 @@ public class NewGuidingArrow : MonoBehaviour
                     {
                         agent.CalculatePath(CurrentHint.transform.position, path);
 
-                        this.transform.LookAt(path.corners[1]);
+                        if (path.corners.Length > 1)
+                            this.transform.LookAt(path.corners[1]);
 
                         this.transform.eulerAngles = new Vector3(0, this.transform.eulerAngles.y, 0);
                         if (Constants.ColorChangedVariable == true)

@@ -39,6 +39,8 @@ namespace GoogleMobileAds.Api
         // Filled once a frame has passed since the request.
         public bool IsLoaded () { return requested && Time.unscaledTime > requestedAt; }
 
+        public void Destroy () { requested = false; }
+
         public void Show ()
         {
             Debug.Log("[AdMob] show interstitial " + unitId);

@@ -82,6 +82,8 @@ public class HudTests : Play
         Assert.Contains("Mission2:Fail", Printed);
         Assert.Equal(3, PreferenceManager.getSurvivalMax());
         Assert.True(Get<AIController>("Enemy2").hudOverride);
+        Do("wait 60");
+        Assert.Equal(1, Printed.Split("[Sound] playerLoose plays").Length - 1);
         Assert.Empty(Engine.Errors);
     }
 

@@ -182,7 +182,8 @@ public class MenuTests : Play
         Do("tap MainMenu RateUsLATER", "wait 0.6");
         Assert.Equal(-1000f, Y("RateUs"));
         Assert.False(PreferenceManager.HasRatedUs);
-        Do("tap MainMenu OnLevelUpContinuePressed", "wait 0.6", "tap MainMenu RateUsYES");
+        Do("tap MainMenu OnLevelUpContinuePressed", "wait 0.6", "tap MainMenu RateUsYES", "wait 0.6");
+        Assert.Equal(-1000f, Y("RateUs"));
         Assert.Contains("[Application] open URL market://", Printed);
         Assert.True(PreferenceManager.HasRatedUs);
         Do("tap MainMenu RateUsNO", "wait 0.6");
@@ -238,7 +239,7 @@ public class MenuTests : Play
     [Fact]
     public void AdMobRequestsAndShows ()
     {
-        AdManager.RequestAdMobInterstitial();
+        AdManager.ShowAdmobInterstitial();
         AdManager.ShowAdmobInterstitial();
         Assert.DoesNotContain("[AdMob] show", Printed);
         Do("wait 0.1");

@@ -291,9 +291,10 @@ public class ScriptsTests : Play
         Do("load castle medieval env");
         Assert.True(Shown("CineObjects"));
         Assert.False(Shown("tutorial") || Shown("spawnManager") || Shown("Tutcamera") || Shown("MissionScreen"));
+        Obj("to").transform.eulerAngles = new Vector3(0, 180, 0);
         Do("wait 2", "touch CameraAdjust Indian_fighter", "wait 2");
         Assert.Equal(true, Get<Animator>("Cameracinematics").Parameters["CineStart"]);
-        Assert.InRange(Obj("from").transform.eulerAngles.y, 265, 275);
+        Assert.InRange(Obj("from").transform.eulerAngles.y, 85, 95);
         Do("tap Cameracinematics loadGamePlayScene");
         Assert.True(Shown("tutorial") && Shown("spawnManager") && Shown("Tutcamera") && Shown("MissionScreen"));
         Assert.False(Shown("CineObjects"));
