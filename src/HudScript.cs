@@ -116,10 +116,10 @@ public class HudScript : MonoBehaviour
 
     private void UnlockLevel4doors()
     {
-        var ts = GameObject.FindGameObjectsWithTag("Level4Door");
-        foreach (var t in ts)
+        var doors = GameObject.FindGameObjectsWithTag("Level4Door");
+        foreach (var door in doors)
         {
-            t.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+            door.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
 
         }
     }
@@ -746,10 +746,10 @@ public class HudScript : MonoBehaviour
     }
     private void OpenJailDoors()
     {
-        var ts = GameObject.FindGameObjectsWithTag("MainControlDoors");
-        foreach (var t in ts)
+        var doors = GameObject.FindGameObjectsWithTag("MainControlDoors");
+        foreach (var door in doors)
         {
-            t.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
+            door.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
 
         }
         GameObject.FindGameObjectWithTag("JailDoorSound").GetComponent<AudioSource> ().Play ();
@@ -785,32 +785,32 @@ public class HudScript : MonoBehaviour
     /// </summary>
     private void setCameraObjects()
     {
-        Transform tr;
+        Transform fighter;
 
         if (Constants.SelectedPlayer == 0)
         {
-            tr = playerSetup.transform.FindChild("Indian_fighter");
+            fighter = playerSetup.transform.FindChild("Indian_fighter");
         }
         else
         {
-            tr = playerSetup.transform.FindChild("Fighter");
+            fighter = playerSetup.transform.FindChild("Fighter");
         }
 
-        cameraEffect = tr.transform.FindChild("GameObject0").gameObject;
-        cameraEffect2 = tr.transform.FindChild("GameObject1").gameObject;
+        cameraEffect = fighter.transform.FindChild("GameObject0").gameObject;
+        cameraEffect2 = fighter.transform.FindChild("GameObject1").gameObject;
         
-        player = tr.gameObject;
+        player = fighter.gameObject;
 
         // The Indian health-bar background is shown only for that fighter.
         if (player.name == "Indian_fighter")
         {
-			GameObject g = healthPlayerImage.transform.FindChild ("Healthbar-bg_indian").gameObject;
-			g.SetActive (true);
+			GameObject indianBackground = healthPlayerImage.transform.FindChild ("Healthbar-bg_indian").gameObject;
+			indianBackground.SetActive (true);
         }
         else 
 		{
-			GameObject g = healthPlayerImage.transform.FindChild ("Healthbar-bg_indian").gameObject;
-			g.SetActive (false);
+			GameObject indianBackground = healthPlayerImage.transform.FindChild ("Healthbar-bg_indian").gameObject;
+			indianBackground.SetActive (false);
 		
 		}
 

@@ -239,9 +239,9 @@ public class MainMenu : MonoBehaviour
             PreferenceManager.AdsRemoved = true;
     }
 
-    void updateCash(int c)
+    void updateCash(int amount)
     {
-        print("Coins bought" + c);
+        print("Coins bought" + amount);
         reloadCash();
     }
 
@@ -419,8 +419,8 @@ public class MainMenu : MonoBehaviour
         // Rounds the remaining seconds up to whole 600-second steps and always shows at least 1.
         // For example, 1250 seconds gives 1250 / 600 = 2 with integer division, plus 1, so it
         // shows 3. A value of 0 seconds still shows 1.
-        int t = (int)(EnergyManager.RemainingSeconds / 600) + 1;
-        energyTime.text = t.ToString();
+        int steps = (int)(EnergyManager.RemainingSeconds / 600) + 1;
+        energyTime.text = steps.ToString();
         // 10 is treated as full energy. The fill button is hidden at that value, and the text
         // below replaces the countdown.
         energyFillButton.SetActive(EnergyManager.EnergyValue < 10);

@@ -149,13 +149,13 @@ public class NewGuidingArrow : MonoBehaviour
         if (Constants.SelectedPlayer == 0)
         {
 
-            Transform Files = player.transform.FindChild("Indian_fighter");
-            Files.gameObject.SetActive(false);
+            Transform fighter = player.transform.FindChild("Indian_fighter");
+            fighter.gameObject.SetActive(false);
         }
         else
         {
-            Transform Files = player.transform.FindChild("Fighter");
-            Files.gameObject.SetActive(false);
+            Transform fighter = player.transform.FindChild("Fighter");
+            fighter.gameObject.SetActive(false);
 
         }
     }

@@ -7,7 +7,7 @@ public class gasCylinderScript : MonoBehaviour {
     public GameObject CylinderSprite;
     public GameObject timePanel;
     public GameObject GasCylinder;
-    GameObject obj;
+    GameObject cylinder;
     public GameObject Player;
     public AudioClip ClockTick;
     public TextMesh Remtime;
@@ -24,7 +24,7 @@ public class gasCylinderScript : MonoBehaviour {
 	}
 
     /// <summary>
-    /// The timer starts before the cylinder exists, but obj is only read after the countdown ends.
+    /// The timer starts before the cylinder exists, but cylinder is only read after the countdown ends.
     /// </summary>
     void UseCylinder()
     {
@@ -32,7 +32,7 @@ public class gasCylinderScript : MonoBehaviour {
         timePanel.SetActive(true);
         StartCoroutine(StartTimer());
         // The gas cylinder spawns 0.2 units above the player's feet.
-        obj =(GameObject) Instantiate(GasCylinder, new Vector3(Player.transform.position.x, Player.transform.position.y + 0.2f, Player.transform.position.z),Quaternion.identity);
+        cylinder =(GameObject) Instantiate(GasCylinder, new Vector3(Player.transform.position.x, Player.transform.position.y + 0.2f, Player.transform.position.z),Quaternion.identity);
 
     }
 
@@ -49,7 +49,7 @@ public class gasCylinderScript : MonoBehaviour {
         }
         KillAllEnimies();
         timePanel.SetActive(false);
-        obj.SetActive(false);
+        cylinder.SetActive(false);
         gameObject.SetActive(false);
 
     }
@@ -61,8 +61,8 @@ public class gasCylinderScript : MonoBehaviour {
 
     void ShowLaserFences()
     {
-        GameObject[] gas  = GameObject.FindGameObjectsWithTag("LaserFence");
-        foreach(GameObject laserfence in gas)
+        GameObject[] laserfences  = GameObject.FindGameObjectsWithTag("LaserFence");
+        foreach(GameObject laserfence in laserfences)
         {
             // Only fences within 10 units of the player are made visible.
             if(Vector3.Distance(Player.transform.position, laserfence.transform.position)<10)

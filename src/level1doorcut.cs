@@ -25,9 +25,9 @@ public class level1doorcut : MonoBehaviour {
         {
             // Each hit by a File spawns fire at the first contact point, even while the sound is
             // locked.
-            GameObject test = (GameObject)Instantiate(Effect);
+            GameObject fire = (GameObject)Instantiate(Effect);
            
-            test.transform.position = col.contacts[0].point;
+            fire.transform.position = col.contacts[0].point;
             // The sound and the FileCutRemains decrement happen once per cut. The flag is cleared
             // 2 s later, but only by the coroutine started when a hinge is removed.
             if (!is_sound_played)

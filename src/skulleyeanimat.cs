@@ -5,7 +5,7 @@ public class skulleyeanimat : MonoBehaviour
 {
     public float waittime;
     public GameObject eye;
-    bool flag;
+    bool eyeShown;
     // Use this for initialization
     void Start()
     {
@@ -24,8 +24,8 @@ public class skulleyeanimat : MonoBehaviour
         {
 
             // The first pass shows the eye; after that it toggles every waittime seconds.
-            eye.SetActive(!flag);
-            flag = !flag;
+            eye.SetActive(!eyeShown);
+            eyeShown = !eyeShown;
             yield return new WaitForSeconds(waittime);
         }
     }

@@ -7,7 +7,7 @@ public class tunnelpassgae : MonoBehaviour
 
 	public GameObject fadeIn;
     AudioSource fadeInSound;
-    Vector3 playertransform;
+    Vector3 playerLocalPosition;
 	// Use this for initialization
 	void Start ()
 	{
@@ -25,14 +25,14 @@ public class tunnelpassgae : MonoBehaviour
 		{
             // A single field holds the saved position, so a second entry within 0.3 s overwrites
             // it.
-            playertransform = other.gameObject.transform.localPosition;
+            playerLocalPosition = other.gameObject.transform.localPosition;
 			fadeIn.SetActive (true);
             // The agent is off during the jump, so it cannot pull the player back onto its old
             // NavMesh position.
             other.gameObject.GetComponent<NavMeshAgent>().enabled = false;
             fadeInSound.Play();
             // The fade object is hidden 11 s after entry (1 s plus 10 s).
-            Invoke("tempfunction",1);
+            Invoke("ResetFadeLater",1);
 			// The whole parent moves by the offset. After 0.3 s, EnableNavMesh restores the
 			// child's local position and turns the agent back on.
 			other.gameObject.transform.parent.transform.position += end_position_offset;
@@ -44,13 +44,13 @@ public class tunnelpassgae : MonoBehaviour
     }
 
 
-    IEnumerator EnableNavMesh(Collider obj)
+    IEnumerator EnableNavMesh(Collider player)
     {
         yield return new WaitForSeconds(0.3f);
-        obj.gameObject.transform.localPosition = playertransform;
-        obj.gameObject.GetComponent<NavMeshAgent>().enabled = true;
+        player.gameObject.transform.localPosition = playerLocalPosition;
+        player.gameObject.GetComponent<NavMeshAgent>().enabled = true;
     }
-    void tempfunction()
+    void ResetFadeLater()
     {
         
 
