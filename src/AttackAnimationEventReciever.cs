@@ -78,7 +78,6 @@ public class AttackAnimationEventReciever : MonoBehaviour {
                 sword2.enableCollider();
                 sword2.canHit = true;
             }
-			AIController bc = GetComponent<AIController>();
 			if(!isPlayer){
 				weapon.setEnemyAttack(true);
 			} else {

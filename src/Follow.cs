@@ -23,7 +23,6 @@ public class Follow : MonoBehaviour
 	private void Start()
 	{
 		EnablePlayer();
-		transform.position = transform.position;
 	}
 
 	private void FixedUpdate()

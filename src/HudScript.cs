@@ -158,7 +158,7 @@ public class HudScript : MonoBehaviour
         var controller = GameObject.FindGameObjectWithTag(Constants.TANK3D_TAG_PLAYER).GetComponent<HealthController>();
         if (controller.health != 0 && (controller.health < controller.TotalHealth))
         {
-            controller.health += (int)val;
+            controller.health += val;
          }
         updateHealthBar(controller.health / controller.TotalHealth);
 
@@ -171,7 +171,7 @@ public class HudScript : MonoBehaviour
     public void onTimePicked(int val)
     {
         TimeToComplete_Timer += val;
-        rate = i_timerBar / (TimeToComplete_Timer*1f);
+        rate = i_timerBar / TimeToComplete_Timer;
     }
 
     /// <summary>
@@ -205,8 +205,8 @@ public class HudScript : MonoBehaviour
         TimeToComplete_Timer = timeToComplete;
         while (TimeToComplete_Timer >= 0)
         {
-            int mins = (int)TimeToComplete_Timer / 60;
-            int secs = (int)TimeToComplete_Timer % 60;
+            int mins = TimeToComplete_Timer / 60;
+            int secs = TimeToComplete_Timer % 60;
             timerText.text = mins.ToString("00") + ":" + secs.ToString("00");
             TimeToComplete_Timer--;
             yield return new WaitForSeconds(1.0f);
@@ -225,7 +225,7 @@ public class HudScript : MonoBehaviour
     /// </summary>
     private System.Collections.IEnumerator TimerProgress()
     {
-        rate = 1 / (timeToComplete * 1f);
+        rate = 1f / timeToComplete;
         i_timerBar = 1;
         while (i_timerBar > 0)
         {

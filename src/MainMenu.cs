@@ -163,10 +163,10 @@ public class MainMenu : MonoBehaviour
         int endVal = 1;
         int currentLevel = PreferenceManager.getXP_LEVEL(ref startVal, ref endVal);
         levelNumber.text = currentLevel.ToString();
-        // The bar scale is the fraction of XP within the current level. Both values are cast to
+        // The bar scale is the fraction of XP within the current level. The start value is cast to
         // float because integer division would give 0 for every partial level. For example, 30 /
         // 120 gives 0.25.
-        levelBar.localScale = new Vector3((float)startVal / (float)endVal, 1f, 1f);
+        levelBar.localScale = new Vector3((float)startVal / endVal, 1f, 1f);
 
         InAppHandler.initialize();
 		reloadCash();

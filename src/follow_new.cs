@@ -43,7 +43,6 @@ public class follow_new : MonoBehaviour
 
 
         Vector3 position = target.position;
-        position = target.position;
         // Backs away from the target along the damped yaw, not the target's own facing.
         position -= currentRotation * Vector3.forward * distance;
 
