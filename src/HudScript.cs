@@ -524,7 +524,7 @@ public class HudScript : MonoBehaviour
     }
     public void DisableAllEnemies()
     {
-        var enemies = GameObject.FindGameObjectsWithTag("EnemyTank");
+        var enemies = GameObject.FindGameObjectsWithTag(Constants.TANK3D_TAG_ENEMY);
         foreach (var enemy in enemies)
         {
             enemy.SetActive(false);
